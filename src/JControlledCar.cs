@@ -82,7 +82,7 @@ public class JControlledCar : JCar {
     public static bool ispaused = false;
     private void SetToScaleController(GUITexture guiObject)
     {
-        guiObject.pixelInset = ScaleController.scaledRect(0, 0, guiObject.gameObject.guiTexture.pixelInset.width, guiObject.gameObject.guiTexture.pixelInset.height);
+        guiObject.pixelInset = menu.scaledRect(0, 0, guiObject.gameObject.guiTexture.pixelInset.width, guiObject.gameObject.guiTexture.pixelInset.height);
     }
 
 	 void Awake ()
@@ -174,9 +174,9 @@ public class JControlledCar : JCar {
 		driverrotation = this.transform.rotation;
 		isaccelarate = multitouch.accelG;
 		isbrake = multitouch.deAccelG;
-		steeringangle = steerworking.wheelAngle;
-		isreverse = changetexture.swipegear;
-		ispark = changetexture.park;
+		steeringangle = steering.angle;
+		isreverse = swipe1.swipegear;
+		ispark = swipe1.park;
 		// The operator here is "= -", so timeseconds receives the negated roundedRestSeconds every
 		// frame.
 		timeseconds =- newsmoothfollow.roundedRestSeconds;

@@ -78,7 +78,7 @@ using UnityEngine;
 		
 		private void SetToScaleController(GUITexture guiObject)
 		{
-			guiObject.pixelInset = ScaleController.scaledRect(0f, 0f, (float)guiObject.gameObject.guiTexture.pixelInset.width, (float)guiObject.gameObject.guiTexture.pixelInset.height);
+			guiObject.pixelInset = menu.scaledRect(0f, 0f, (float)guiObject.gameObject.guiTexture.pixelInset.width, (float)guiObject.gameObject.guiTexture.pixelInset.height);
 		}
 
 		private void Start()
