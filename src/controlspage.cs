@@ -253,6 +253,7 @@ public class controlspage : MonoBehaviour
 				}
 				if(hit.transform.name=="BoxMG")
 				{
+					GameConfigs2015.moreGames();
 				}
 			}
 		}
