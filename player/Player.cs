@@ -52,7 +52,18 @@ public class Player
 		return Camera.main.WorldToScreenPoint(centre);
 	}
 
-	string Output(int from) => string.Concat(Engine.log.Skip(from).Select(line => line + "\n"));
+	/// <summary>The log lines from an index on, a run of equal lines once with its count.</summary>
+	string Output(int from)
+	{
+		StringBuilder text = new StringBuilder();
+		List<string> lines = Engine.log.Skip(from).ToList();
+		for (int i = 0, run; i < lines.Count; i += run)
+		{
+			for (run = 1; i + run < lines.Count && lines[i + run] == lines[i]; run++) { }
+			text.Append(lines[i]).Append(run > 1 ? $" (x{run})\n" : "\n");
+		}
+		return text.ToString();
+	}
 
 	/// <summary>Runs one command and gives what it printed.</summary>
 	public string Run(string line)

@@ -19,7 +19,7 @@ public class OBMENOInApps : MonoBehaviour
 
 	void Start ()
 	{
-		
+		GoogleIABManager.purchaseSucceededEvent += purchaseSucessEvent;
 	}
 
 	public void purchaseSucessEvent (GooglePurchase purchase)

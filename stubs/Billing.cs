@@ -11,6 +11,12 @@ public static class GoogleIABManager
 {
 	public static event Action<GooglePurchase> purchaseSucceededEvent;
 	internal static void Succeed(GooglePurchase purchase) => purchaseSucceededEvent?.Invoke(purchase);
+
+	internal static void Reset()
+	{
+		purchaseSucceededEvent = null;
+		GoogleIAB.answerPaid = false;
+	}
 }
 
 public static class GoogleIAB

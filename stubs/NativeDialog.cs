@@ -6,7 +6,7 @@ public enum MNDialogResult { YES, NO }
 
 public class MobileNativeDialog
 {
-	public static MobileNativeDialog open { get; private set; }
+	public static MobileNativeDialog open { get; internal set; }
 	public event Action<MNDialogResult> OnComplete;
 
 	public MobileNativeDialog(string title, string message)
