@@ -142,8 +142,9 @@ public class Player
 			float speed = Vector3.Dot(car.rigidbody.velocity, car.transform.forward);
 			text.Append($"truck {car.name} at {car.transform.position} heading {car.transform.eulerAngles.y:0}, speed {speed:0.0} m/s, gear {car.CurrentGear}, rpm {car.MotorRPM:0}, drive {car.wheelDrive}, automatic {car.automatic}\n");
 			text.Append($"view {JControlledCar.camview}, time left {newsmoothfollow.kktotalTime} s, paused {JControlledCar.ispaused}, reverse gear {!swipe1.swipegear}, park {swipe1.park}, steering {steering.angle:0}\n");
-			GameObject blast = GameObject.Find("Blast Prefab");
-			if (blast) text.Append("blast\n");
+			if (GameObject.Find("Blast Prefab")) text.Append("blast\n");
+			if (GameObject.Find("fallingston")) text.Append("stone falling\n");
+			foreach (wpobstacle vehicle in Engine.Live<wpobstacle>()) text.Append($"obstacle vehicle {vehicle.name} at {vehicle.transform.position}, tyres spinning {wpobstacle.tyrestop}\n");
 		}
 		return text.ToString();
 	}

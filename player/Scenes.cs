@@ -161,7 +161,7 @@ public static class Scenes
 		Obj("tyre2", new Vector3(0, 0, -1.5f), car).AddComponent<tyrerotate>();
 		Box("Destination", new Vector3(0, 0, 100), new Vector3(12, 6, 2));
 		Box("road_DeadPoint", new Vector3(0, 0, -15), new Vector3(12, 6, 2));
-		Box("obstacle", new Vector3(-9, 0, 25), new Vector3(3, 4, 3));
+		Box("obstacle", new Vector3(-6, 0, 12), new Vector3(3, 4, 3));
 	}
 
 	static GameObject Truck(string name)

@@ -122,7 +122,14 @@ public class JControlledCar : JCar {
         startBtnTex = Resources.Load("startBtn") as Texture2D;
         levelfail = false; 
         landmite = false;
+        Drag2.truckblast = false;
         blast = GameObject.Find("Blast Prefab");
+        blast.SetActive(false);
+        fallingston = GameObject.Find("fallingston");
+        fallingston1 = GameObject.Find("fallingston1");
+        fallingston2 = GameObject.Find("fallingston2");
+        foreach (GameObject stone in new GameObject[] {fallingston, fallingston1, fallingston2})
+            if (stone) stone.SetActive(false);
     }
     void HelpCounter1()
     {
@@ -245,7 +252,7 @@ public class JControlledCar : JCar {
 		if (Drag2.truckblast) {
 			Vector3 explosionPos = transform.position;
 			Collider[] colliders = Physics.OverlapSphere (explosionPos, 100);
-			blastsound.gameObject.SetActive(true);
+			blast.gameObject.SetActive(true);
 			standbyobj.gameObject.SetActive(false);
 			multitouch.controls.SetActive (false);
 			if (canStopForce) {
@@ -299,7 +306,7 @@ public class JControlledCar : JCar {
 	public static void LevelFail()
 	{
 		//  Call Ads here..
-        instance.Invoke("ShowAd", 1f);
+        instance.ShowAd();
         levelfail = true;
         print("levelFailed" + levelfail);
         Application.LoadLevel("levelfail");

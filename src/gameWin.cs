@@ -128,6 +128,8 @@ public class gameWin : MonoBehaviour
 		
 		retry = GameObject.Find ("retry").guiTexture;
 		retry.pixelInset = menu.scaledRect(0,0,retry.gameObject.guiTexture.pixelInset.width,retry.gameObject.guiTexture.pixelInset.height);
+		rateUs = GameObject.Find ("rateUs").guiTexture;
+		google = GameObject.Find ("google").guiTexture;
 		
 		// The delays stagger the entrance: the title fades at 0.2 s, the panel and title move at
 		// 0.5 s, and the buttons slide in at 1 s.
