@@ -4,7 +4,8 @@ using Xunit;
 public class DrivingTests
 {
 	readonly Player player = new Player();
-	const string cameraButton = "tap 94 744", restart = "tap 650 412", close = "tap 1071 581", home = "tap 506 295", moreGames = "tap 768 297";
+	internal const string restart = "tap 650 412";
+	const string cameraButton = "tap 94 744", close = "tap 1071 581", home = "tap 506 295", moreGames = "tap 768 297";
 	JControlledCar car => JControlledCar.Instance;
 
 	/// <summary>From the menu through the level select and the truck selection into a started level.</summary>
@@ -19,7 +20,10 @@ public class DrivingTests
 		player.Run("wait 0.2");
 	}
 
-	void Swipe(int dx, int dy)
+	void Swipe(int dx, int dy) => Swipe(player, dx, dy);
+
+	/// <summary>A drag on the gear from its centre.</summary>
+	internal static void Swipe(Player player, int dx, int dy)
 	{
 		Vector2 at = GameObject.Find("gear").guiTexture.GetScreenRect().center;
 		player.Run($"press {at.x} {at.y}");

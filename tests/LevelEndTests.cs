@@ -42,10 +42,7 @@ public class LevelEndTests
 	public void ReversingIntoTheDeadPointFailsTheLevelWithItsAd()
 	{
 		DrivingTests.ToLevel(player);
-		Vector2 gear = GameObject.Find("gear").guiTexture.GetScreenRect().center;
-		player.Run($"press {gear.x} {gear.y}");
-		player.Run($"move {gear.x} {gear.y + 120}");
-		player.Run("release");
+		DrivingTests.Swipe(player, 0, 120);
 		player.Run("touch accelerator");
 		Assert.Contains("ad levelfail", player.Run("wait 2"));
 		Assert.Equal("levelfail", Application.loadedLevelName);
@@ -66,7 +63,7 @@ public class LevelEndTests
 		Assert.Equal(new[] { "truck" }, JControlledCar.Instance.transform.Cast<Transform>().Select(t => t.name));
 		PlayerPrefs.SetInt("TutorialPlayed", 1);
 		player.Run("tap pause");
-		player.Run("tap 650 412");
+		player.Run(DrivingTests.restart);
 		player.Run("wait 0.5");
 		Assert.False(Drag2.truckblast);
 		Assert.Null(GameObject.Find("Blast Prefab"));
