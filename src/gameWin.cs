@@ -182,9 +182,8 @@ public class gameWin : MonoBehaviour
 		// counterpart.
 		_totalSecs =  Math.Abs(JControlledCar.timeseconds);
 
-		// A time of exactly 30 or 120 seconds matches no branch. In that case no star flag is set,
-		// timebonus stays 0, and the static levelscore keeps whatever value it already had.
-		if(_totalSecs > 30 && _totalSecs < 120)
+		// A time of exactly 30 or 120 seconds earns 2 stars.
+		if(_totalSecs >= 30 && _totalSecs <= 120)
 		{ 
 			draw2Stars = true;
 			 levelscore = 200;

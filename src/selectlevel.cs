@@ -290,7 +290,7 @@ public class selectlevel : MonoBehaviour {
 				}
 				else
 				{
-					iTween.MoveTo(Bikes,iTween.Hash("x",Bikes.transform.position.x+increase,"time",0.5f));
+					iTween.MoveTo(Bikes,iTween.Hash("x",clickCount * -increase,"time",0.5f));
 				}
 			}
 		}	

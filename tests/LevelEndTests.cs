@@ -134,7 +134,9 @@ public class LevelEndTests
 		Complete(4, 20);
 		Assert.Single(player.Run("tap rateUs").Split('\n'), line => line.StartsWith("open market://"));
 		Assert.DoesNotContain("open", player.Run("tap rateUs"));
-		Assert.Contains("more games", player.Run("tap mgames"));
+		string moreGames = player.Run("tap mgames");
+		Assert.Contains("more games", moreGames);
+		Assert.DoesNotContain("exception", moreGames);
 		player.Run("tap retry");
 		player.Run("wait 0.1");
 		Assert.Equal("LEVEL4", Application.loadedLevelName);
