@@ -11,7 +11,7 @@ public class OBMENOInApps : MonoBehaviour
 		{
 			if(_instance == null)
 			{
-				_instance = FindObjectOfType<OBMENOInApps>() as OBMENOInApps;
+				_instance = FindObjectOfType<OBMENOInApps>();
 			}
 			return _instance;
 		}

@@ -78,7 +78,7 @@ using UnityEngine;
 		
 		private void SetToScaleController(GUITexture guiObject)
 		{
-			guiObject.pixelInset = menu.scaledRect(0f, 0f, (float)guiObject.gameObject.guiTexture.pixelInset.width, (float)guiObject.gameObject.guiTexture.pixelInset.height);
+			guiObject.pixelInset = menu.scaledRect(0f, 0f, guiObject.gameObject.guiTexture.pixelInset.width, guiObject.gameObject.guiTexture.pixelInset.height);
 		}
 
 		private void Start()
@@ -130,14 +130,14 @@ using UnityEngine;
 		
 			// Every rect below is in a 1280x800 reference layout scaled to the screen; the public
 			// int fields nudge each element's position.
-			GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3((float)Screen.width / 1280f, (float)Screen.height / 800f, 1f));
+			GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(Screen.width / 1280f, Screen.height / 800f, 1f));
 			if(JControlledCar.ispaused)
 			{
-			GUI.DrawTexture(new Rect((float)(167 + this.a), (float)(179 + this.b), 962f, 494f), this.pauseBg);
+			GUI.DrawTexture(new Rect(167 + this.a, 179 + this.b, 962f, 494f), this.pauseBg);
 			
-			GUI.Label(new Rect((float)(550 + this.c), (float)(253 + this.d), 180f, 50f), string.Empty, this.pausetitlenew);
+			GUI.Label(new Rect(550 + this.c, 253 + this.d, 180f, 50f), string.Empty, this.pausetitlenew);
 			
-			if (GUI.Button(new Rect((float)(467 + this.p), (float)(468 + this.q), 79f, 73f), string.Empty, this.HomeBTN))
+			if (GUI.Button(new Rect(467 + this.p, 468 + this.q, 79f, 73f), string.Empty, this.HomeBTN))
 			{
 				GameObject.Find("ButtonclickSound").audio.Play();
 				
@@ -158,14 +158,14 @@ using UnityEngine;
 				JControlledCar.pauseWindowDraw = false;
 			}
 
-			if (GUI.Button(new Rect((float)(729 + this.r), (float)(466 + this.s), 79f, 73f), string.Empty, this.MoregamesBTN))
+			if (GUI.Button(new Rect(729 + this.r, 466 + this.s, 79f, 73f), string.Empty, this.MoregamesBTN))
 			{
 				GameConfigs2015.moreGames();
 				GameObject.Find("ButtonclickSound").audio.Play();
 				JControlledCar.pauseWindowDraw = false;
 			}
 		
-			if (GUI.Button(new Rect((float)(611 + this.t), (float)(352 + this.u), 79f, 73f), string.Empty, this.ResetBTN))
+			if (GUI.Button(new Rect(611 + this.t, 352 + this.u, 79f, 73f), string.Empty, this.ResetBTN))
 			{
 					
 				// currentlevel counts from 1, so the time array is read at level minus one; a
@@ -187,7 +187,7 @@ using UnityEngine;
 				JControlledCar.pauseWindowDraw = false;
 			}
 
-			if (GUI.Button(new Rect((float)(1031 + this.v), (float)(179 + this.w), 80f, 80f), string.Empty, this.CloseBTN))
+			if (GUI.Button(new Rect(1031 + this.v, 179 + this.w, 80f, 80f), string.Empty, this.CloseBTN))
 			{
 				JControlledCar.gamepause = false;
 				

@@ -245,12 +245,12 @@ public class gameWin : MonoBehaviour
 	{
 		// Every button rectangle is tested independently, so a click inside overlapping rectangles
 		// triggers each matching action.
-		if(((GUIElement)(home)).GetScreenRect().Contains(position))
+		if(home.GetScreenRect().Contains(position))
 		{
 			GameObject.Find("ButtonclickSound").audio.Play();
 			Application.LoadLevel("menu");
 		}
-		if(((GUIElement)(retry)).GetScreenRect().Contains(position))
+		if(retry.GetScreenRect().Contains(position))
 		{
 			GameObject.Find ("ButtonclickSound").audio.Play();
 			// The Loading scene then loads the level named here. For example, current level 5
@@ -258,12 +258,12 @@ public class gameWin : MonoBehaviour
 			Loading.levelName = "Level"+JControlledCar.currentlevel;
 			Application.LoadLevel ("Loading");
 		}
-		if(((GUIElement)(mgames)).GetScreenRect().Contains(position))
+		if(mgames.GetScreenRect().Contains(position))
 		{
 			GameConfigs2015.moreGames();	
 			GameObject.Find ("ButtonclickSound").audio.Play();
 		}
-		if(((GUIElement)(rateUs)).GetScreenRect().Contains(position))
+		if(rateUs.GetScreenRect().Contains(position))
 		{
 			// The store page opens at most once for each instance of this screen.
 			if(!rateUsclicked)
@@ -272,7 +272,7 @@ public class gameWin : MonoBehaviour
 				rateUsclicked = true;
 			}
 		}
-		if(((GUIElement)(google)).GetScreenRect().Contains(position))
+		if(google.GetScreenRect().Contains(position))
 		{
 		}
 

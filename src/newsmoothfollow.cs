@@ -260,7 +260,7 @@ public class newsmoothfollow : MonoBehaviour {
 			timstring = timeconverting(totalTime);
 			
 			 GUI.Label(new Rect(1132, 1, 133f, 62f),string.Empty,IngameDataBGLogo2);
-    		 GUI.Label(new Rect(1132 +27, 1 +16, 100,100), timstring.ToString(),myStyle);
+    		 GUI.Label(new Rect(1132 +27, 1 +16, 100,100), timstring,myStyle);
 		}
 	
 

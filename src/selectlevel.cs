@@ -101,7 +101,7 @@ public class selectlevel : MonoBehaviour {
 	/// </summary>
 	public static void setGUIScale()
 	{
-		Vec3 = new Vector3((float)Screen.width /  SCREEN_WIDTH, (float)Screen.height / SCREEN_HEIGHT, 1);
+		Vec3 = new Vector3(Screen.width /  SCREEN_WIDTH, Screen.height / SCREEN_HEIGHT, 1);
 		
 		GUI.matrix = Matrix4x4.Scale(Vec3);
 	}
