@@ -19,10 +19,6 @@ using UnityEngine;
 		
 		private bool nowLerp = false;
 		
-		public steering()
-		{
-		}
-		
 		public static float angle=0;
 
 		
@@ -50,34 +46,33 @@ using UnityEngine;
 			}
 			
 
-			Vector2 vector = Input.mousePosition;
+			Vector2 mouse = Input.mousePosition;
 			// Input.mousePosition has y up from the bottom, but GUI rects have y down from the
 			// top, so y is flipped before the hit test.
-			vector.y = Screen.height - vector.y;
+			mouse.y = Screen.height - mouse.y;
 
-			if (Input.GetMouseButtonDown(0) && this.rect.Contains(vector))
+			if (Input.GetMouseButtonDown(0) && this.rect.Contains(mouse))
 			{
-				Vector2 vector2 = vector - this.pivot;
+				Vector2 grabOffset = mouse - this.pivot;
 				// Subtracting the current angle in radians keeps the wheel from jumping to the
 				// cursor on grab; dragging then adds only the change since the press.
-				this.initialMouseAngle = Mathf.Atan2(vector2.y, vector2.x) - steering.angle * 0.0174532924f;
+				this.initialMouseAngle = Mathf.Atan2(grabOffset.y, grabOffset.x) - steering.angle * Mathf.Deg2Rad;
 				this.rotating = true;
 			}
 			else if (Input.GetMouseButton(0) && this.rotating)
 			{
-				Vector2 vector3 = vector - this.pivot;
+				Vector2 dragOffset = mouse - this.pivot;
 				// The result is in degrees for RotateAroundPivot, which turns clockwise in GUI
 				// space; no wrap is applied, so crossing the Atan2 seam can jump by 360.
-				steering.angle = (Mathf.Atan2(vector3.y, vector3.x) - this.initialMouseAngle) * 57.29578f;
+				steering.angle = (Mathf.Atan2(dragOffset.y, dragOffset.x) - this.initialMouseAngle) * Mathf.Rad2Deg;
 				print("value of angle"+ steering.angle);
 				
 				
 			}
 			else if(Input.GetMouseButtonUp(0))
 			{
-			    float returnvalue=0.1f;
 			    // Release snaps the shared angle straight to 0.1 with no easing.
-			    steering.angle = returnvalue;
+			    steering.angle = 0.1f;
 				this.rotating = false;
 			}
 			
