@@ -72,10 +72,6 @@ using UnityEngine;
 		
 		public Color selectedOverColor;
 
-		public PauseMenuController()
-		{
-		}
-		
 		private void SetToScaleController(GUITexture guiObject)
 		{
 			guiObject.pixelInset = menu.scaledRect(0f, 0f, guiObject.gameObject.guiTexture.pixelInset.width, guiObject.gameObject.guiTexture.pixelInset.height);

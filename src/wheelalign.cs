@@ -7,10 +7,6 @@ using UnityEngine;
 
 		public WheelCollider corresponding;
 		
-		public wheelalign()
-		{
-		}
-		
 		private void Start()
 		{
 		}
@@ -18,17 +14,17 @@ using UnityEngine;
 		private void Update()
 		{
 			RaycastHit raycastHit;
-			Vector3 vector = this.corresponding.transform.TransformPoint(this.corresponding.center);
+			Vector3 wheelCenter = this.corresponding.transform.TransformPoint(this.corresponding.center);
 			// The ray reaches suspension travel plus radius below the collider centre; a hit
 			// places the wheel one radius above the contact point.
-			if (Physics.Raycast(vector, -this.corresponding.transform.up, out raycastHit, this.corresponding.suspensionDistance + this.corresponding.radius))
+			if (Physics.Raycast(wheelCenter, -this.corresponding.transform.up, out raycastHit, this.corresponding.suspensionDistance + this.corresponding.radius))
 			{
 				base.transform.position = raycastHit.point + this.corresponding.transform.up * this.corresponding.radius;
 			}
 			else
 			{
 				// With no ground in reach the wheel hangs at full suspension extension.
-				base.transform.position = vector - this.corresponding.transform.up * this.corresponding.suspensionDistance;
+				base.transform.position = wheelCenter - this.corresponding.transform.up * this.corresponding.suspensionDistance;
 			}
 			// rpm times 6 turns revolutions per minute into degrees per second (360/60), so 100
 			// rpm adds 600 degrees each second.
