@@ -214,9 +214,7 @@ public class controlspage : MonoBehaviour
 			{
 				if (hit.transform.name=="BoxLevels")
 				{				
-					float itemp= BoxLevels.transform.localPosition.z ;
 					print(string.Empty+BoxLevels.transform.localPosition.z);
-					itemp=-3;
 					print(string.Empty+BoxLevels.transform.localPosition.z);
 					iTween.RotateTo(BoxLevels.gameObject,iTween.Hash("x",180,"time",0.5f,"delay",0,"easetype",iTween.EaseType.easeInBack));
 					StartCoroutine("gotolevels");
