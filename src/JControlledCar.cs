@@ -117,8 +117,8 @@ public class JControlledCar : JCar {
         levelname = Application.loadedLevelName;
         // The first five characters of the scene name are dropped, and the rest must be an integer
         // or Int32.Parse throws.
-        string s = levelname.Substring(5);
-        currentlevel = System.Int32.Parse(s);
+        string levelNumber = levelname.Substring(5);
+        currentlevel = System.Int32.Parse(levelNumber);
         startBtnTex = Resources.Load("startBtn") as Texture2D;
         levelfail = false; 
         landmite = false;
