@@ -202,8 +202,7 @@ public class JControlledCar : JCar {
 				}
 			} else if (isbrake && accel>=0) {
 				rigidbody.drag = 1.5f;
-				float temp = (accel/4);
-				accel -= temp;
+				accel -= accel/4;
 			} 
 		
 		// The angle is clamped to ±100, scaled by 1/150 and inverted, so steer stays within about

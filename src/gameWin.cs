@@ -115,13 +115,13 @@ public class gameWin : MonoBehaviour
 		main_bg.pixelInset = new Rect (0, 0, Screen.width, Screen.height);
 		
 		background = GameObject.Find ("BG").guiTexture;
-		background.pixelInset = menu.scaledRect(0,0,background.gameObject.guiTexture.pixelInset.width,background.gameObject.guiTexture.pixelInset.height);   ;
+		background.pixelInset = menu.scaledRect(0,0,background.gameObject.guiTexture.pixelInset.width,background.gameObject.guiTexture.pixelInset.height);
 		
 		title = GameObject.Find ("title").guiTexture;
-		title.pixelInset = menu.scaledRect(0,0,title.gameObject.guiTexture.pixelInset.width,title.gameObject.guiTexture.pixelInset.height);   ;
+		title.pixelInset = menu.scaledRect(0,0,title.gameObject.guiTexture.pixelInset.width,title.gameObject.guiTexture.pixelInset.height);
 
 		home = GameObject.Find ("home").guiTexture;
-		home.pixelInset = menu.scaledRect(0,0,home.gameObject.guiTexture.pixelInset.width,home.gameObject.guiTexture.pixelInset.height);   ;
+		home.pixelInset = menu.scaledRect(0,0,home.gameObject.guiTexture.pixelInset.width,home.gameObject.guiTexture.pixelInset.height);
 		
 		mgames = GameObject.Find ("mgames").guiTexture;
 		mgames.pixelInset = menu.scaledRect(0,0,mgames.gameObject.guiTexture.pixelInset.width,mgames.gameObject.guiTexture.pixelInset.height);

@@ -271,8 +271,7 @@ public class newsmoothfollow : MonoBehaviour {
 	     int seconds = Mathf.Abs(tottim %60);
 	     int minutes = Mathf.Abs(tottim/60);
 	  
-    		string output = string.Format("{0:00}:{1:00}",minutes,seconds);
-    return output;
+    		return string.Format("{0:00}:{1:00}",minutes,seconds);
 	}
 	
 	public static void ResetTimer()
